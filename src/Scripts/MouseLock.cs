@@ -1,5 +1,7 @@
 using UnityEngine;
 
+public enum RotationAxes { MouseXAndY, MouseX, MouseY }
+
 
 
 
