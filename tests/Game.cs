@@ -31,6 +31,17 @@ static class Game
 		return output.Split('\n').Select(l => l.Trim()).Where(l => l.StartsWith(start)).ToArray();
 	}
 
+	public const string Battle = "tap 624 366; wait 0.1", Fire = "tap 738 380", Rockets = "tap 60 83", Gun = "tap 60 139";
+
+	// The drag that turns the battle's camera (at 0,2,0), as `find Main Camera` gave it, to look at a point.
+	public static string Aim(string cameraLine, float[] point)
+	{
+		var euler = Numbers(cameraLine).Skip(3).ToArray();
+		double yaw = Math.Atan2(point[0], point[2]) * 180 / Math.PI, pitch = Math.Atan2(point[1] - 2, Math.Sqrt(point[0] * point[0] + point[2] * point[2])) * 180 / Math.PI;
+		double turn = (yaw - euler[1] + 540) % 360 - 180, lift = pitch + ((euler[0] + 180) % 360 - 180);
+		return string.Format(CultureInfo.InvariantCulture, "drag 300 240 {0:0.##} {1:0.##}", turn * 2, -lift * 2);
+	}
+
 	// The numbers at the end of a screen or find line.
 	public static float[] Numbers(string line)
 	{

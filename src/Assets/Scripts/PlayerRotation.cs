@@ -223,7 +223,7 @@ public class PlayerRotation : MonoBehaviour
 		//Health Bar
 		float fontScroll;
 		if (SPlayerProperties.playerHealth == 1000)
-			fontScroll = currentHealth / 100 * btnHealthWidth / 1.2f;
+			fontScroll = btnHealthWidth / 1.2f;
 		else {	
 			currentHealth = SPlayerProperties.playerHealth;
 			fontScroll = currentHealth / 1000 * btnHealthWidth / 1.23f;
