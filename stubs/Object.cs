@@ -155,11 +155,6 @@ namespace UnityEngine
 
 		public string tag { get { return gameObject.tag; } }
 
-		public Component GetComponent(Type type)
-		{
-			return gameObject.GetComponent(type);
-		}
-
 		public T GetComponent<T>() where T : Component
 		{
 			return gameObject.GetComponent<T>();
@@ -170,8 +165,6 @@ namespace UnityEngine
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 
 		public Collider collider { get { return GetComponent<Collider>(); } }
-
-		public Animation animation { get { return GetComponent<Animation>(); } }
 	}
 
 	public class Behaviour : Component

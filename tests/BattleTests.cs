@@ -17,11 +17,6 @@ public class BattleTests
 		return Game.Aim(Game.Lines(output, "Main Camera")[0], Game.Numbers(Game.Lines(output, "Apache(Clone) active")[0]));
 	}
 
-	static float Health(string output)
-	{
-		return Game.Numbers(Game.Lines(output, "texture clockFG").Last())[2] * 1.23f / 159 * 1000;
-	}
-
 	[Fact]
 	public void HudShowsCrosshairHealthBarAndButtons()
 	{
