@@ -102,6 +102,12 @@ namespace UnityEngine
 			return objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
 		}
 
+		// A snapshot of the components of a type on active objects, in scene order.
+		internal static List<T> Live<T>()
+		{
+			return objects.Where(o => o.live).SelectMany(o => o.components).OfType<T>().ToList();
+		}
+
 		static bool Alive(MonoBehaviour b)
 		{
 			return !b.destroyed && b.enabled && b.gameObject.live;

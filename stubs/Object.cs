@@ -127,9 +127,11 @@ namespace UnityEngine
 		{
 			var component = new T { gameObject = this };
 			foreach (var field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
-				if (field.GetValue(component) == null && field.FieldType == typeof(GUIStyle))
+				if (field.GetValue(component) != null)
+					continue;
+				else if (field.FieldType == typeof(GUIStyle))
 					field.SetValue(component, new GUIStyle());
-				else if (field.GetValue(component) == null && field.FieldType.IsArray)
+				else if (field.FieldType.IsArray)
 					field.SetValue(component, Array.CreateInstance(field.FieldType.GetElementType(), 0));
 			components.Add(component);
 			return component;

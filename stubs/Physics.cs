@@ -84,7 +84,7 @@ namespace UnityEngine
 			hitInfo = new RaycastHit();
 			var d = direction.normalized;
 			double nearest = distance;
-			foreach (var c in Engine.objects.Where(o => o.live).SelectMany(o => o.components).OfType<Collider>().ToList())
+			foreach (var c in Engine.Live<Collider>())
 			{
 				if (c.Radius <= 0 || mover != null && (c.gameObject == mover.gameObject || ignored.Contains((mover, c)) || ignored.Contains((c, mover))))
 					continue;
@@ -106,7 +106,7 @@ namespace UnityEngine
 		// and gets OnCollisionEnter, and so does the body.
 		internal static void Step()
 		{
-			foreach (var body in Engine.objects.Where(o => o.live).SelectMany(o => o.components).OfType<Rigidbody>().ToList())
+			foreach (var body in Engine.Live<Rigidbody>())
 			{
 				if (!body.gameObject.live)
 					continue;
@@ -133,7 +133,7 @@ namespace UnityEngine
 
 		public static Camera main
 		{
-			get { return Engine.objects.Where(o => o.live && o.tag == "MainCamera").Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c && c.enabled); }
+			get { return Engine.Live<Camera>().FirstOrDefault(c => c.enabled && c.tag == "MainCamera"); }
 		}
 
 		[Obsolete("use Camera.main")]
