@@ -85,7 +85,7 @@ static class Levels
 		rotation.character = hands.AddComponent<CharacterController>();
 		properties.GunMachine = Make("GunMachine", Vector3.zero, hands);
 		properties.AKGun = Make("AKGun", Vector3.zero, properties.GunMachine);
-		properties.AKGun.AddComponent<Animation>().AddClip(new AnimationClip("Fire", 0.25f), "Fire");
+		properties.AKGun.AddComponent<Animation>().AddClip(new AnimationClip("Fire", 0.12f), "Fire");
 		rotation.gunFireFlamePos = Make("gunFireFlamePos", new Vector3(0.3f, 0, 0.5f), properties.GunMachine);
 		rotation.gunFireFlamePos2 = Make("gunFireFlamePos2", new Vector3(-0.3f, 0, 0.5f), properties.GunMachine);
 		properties.RL = Inactive(Make("RL", Vector3.zero, hands));

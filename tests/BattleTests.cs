@@ -39,9 +39,9 @@ public class BattleTests
 	public void HeldFireButtonFiresAtTheFireClipsRateAndHitsNothingInTheOpen()
 	{
 		var output = Game.Run(Game.Battle + "; hold 738 380 1.9; find Flame(Clone); find GunBullet(Clone); find Metal(Clone); find Wood(Clone); find Dust(Clone)");
-		Assert.Equal(8, Game.Lines(output, "sound FireSound").Length);
+		Assert.Equal(15, Game.Lines(output, "sound FireSound").Length);
 		Assert.Equal(2, Game.Lines(output, "Flame(Clone) active").Length);
-		Assert.Equal(8, Game.Lines(output, "GunBullet(Clone) active").Length);
+		Assert.Equal(16, Game.Lines(output, "GunBullet(Clone) active").Length);
 		Assert.Empty(Game.Lines(output, "Metal").Concat(Game.Lines(output, "Wood")).Concat(Game.Lines(output, "Dust")));
 	}
 
@@ -49,7 +49,7 @@ public class BattleTests
 	public void GunHitsLowerAHelicoptersPowerToSmokeFireAndDown()
 	{
 		var start = Game.Battle + "; wait 4.2";
-		var output = Game.Run(start + "; " + AimAtHeli(start) + "; hold 738 380 0.1; find Detailed Smoke; hold 738 380 0.25; find Detailed Smoke; find Fire1; hold 738 380 0.8; find Fire1; find Apache(Clone); hold 738 380 1.35; find Apache(Clone); find Explosion(Clone)");
+		var output = Game.Run(start + "; " + AimAtHeli(start) + "; hold 738 380 0.1; find Detailed Smoke; hold 738 380 0.1; find Detailed Smoke; find Fire1; hold 738 380 0.4; find Fire1; find Apache(Clone); hold 738 380 0.7; find Apache(Clone); find Explosion(Clone)");
 		var smoke = States(output, "Detailed Smoke");
 		var fire = States(output, "Fire1");
 		var heli = States(output, "Apache(Clone)");
@@ -90,26 +90,33 @@ public class BattleTests
 	}
 
 	[Fact]
+	public void RocketLauncherHoldsTwoRocketsThenClicksEmptyAndCannotBeChosen()
+	{
+		var output = Game.Run(Game.Battle + "; " + Game.Rockets + "; " + Game.Fire + "; wait 1.1; " + Game.Fire + "; wait 1.1; " + Game.Fire
+			+ "; find rlRocket; " + Game.Gun + "; " + Game.Rockets + "; find RL");
+		Assert.Equal(2, Game.Lines(output, "sound RLFireSound").Length);
+		Assert.Single(Game.Lines(output, "sound EmptyBurstSound"));
+		Assert.Equal(new[] { "inactive", "inactive" }, States(output, "rlRocket").Concat(States(output, "RL")));
+	}
+
+	[Fact]
 	public void WavesGrowFromOneToFiveHelicoptersAndThenRepeat()
 	{
-		// Rockets first put the two mini tanks out of the fight.
-		var script = Game.Battle + "; " + Game.Rockets + "; drag 300 240 360 5; " + Game.Fire + "; wait 1.1; drag 300 240 180 0; " + Game.Fire + "; wait 1.1";
+		// The two rockets first put the two mini tanks out of the fight; the gun, aimed anew before each shot, downs the helicopters.
+		using var game = new Game.Session();
+		var seen = game.Send(Game.Battle + "; " + Game.Rockets + "; drag 300 240 360 5; " + Game.Fire + "; wait 1.1; drag 300 240 180 0; " + Game.Fire + "; wait 1.1; " + Game.Gun + "; find Apache(Clone)");
 		for (int wave = 1; wave <= 5; wave++)
 		{
-			for (int left = wave; left > 0; left--)
-			{
-				var seen = Game.Run(script + "; find Main Camera; find Apache(Clone)");
-				var flying = Game.Lines(seen, "Apache(Clone) active");
-				Assert.Equal(left, flying.Length);
-				script += "; " + Game.Aim(Game.Lines(seen, "Main Camera")[0], Game.Numbers(flying[0])) + "; " + Game.Fire + "; wait 1.1";
-			}
-			var box = Game.Run(script + "; wait 1; screen");
+			Assert.Equal(wave, Game.Lines(seen, "Apache(Clone) active").Length);
+			for (int shot = 0; shot < 30 * wave && Game.Lines(seen, "Apache(Clone) active").Length > 0; shot++)
+				seen = game.Send(Game.Aim(Game.Lines(seen, "Main Camera")[0], Game.Numbers(Game.Lines(seen, "Apache(Clone) active")[0])) + "; hold 738 380 0.1; find Apache(Clone)");
+			var box = game.Send("wait 1; screen");
 			Assert.Contains("label Wave " + (wave + 1), box);
 			Assert.Contains("label Tap to Continue", box);
 			Assert.DoesNotContain("texture texFire", box);
-			script += "; wait 1; tap 400 240" + (wave < 5 ? "; wait 0.1" : "");
+			seen = game.Send("wait 1; tap 400 240" + (wave < 5 ? "; wait 0.1; find Apache(Clone)" : ""));
 		}
-		var output = Game.Run(script + "; find Apache(Clone); wait 0.1; find Apache(Clone)");
+		var output = game.Send("find Apache(Clone); wait 0.1; find Apache(Clone)");
 		var again = Game.Lines(output, "Apache(Clone)").Skip(7).Take(5).Select(Game.Numbers).ToArray();
 		for (int i = 0; i < 5; i++)
 			Assert.Equal(new[] { 110 * MathF.Sin((-40 + 20 * i) * MathF.PI / 180), 25, 110 * MathF.Cos((-40 + 20 * i) * MathF.PI / 180) }, again[i].Take(3), (a, b) => MathF.Abs(a - b) < 0.01f);

@@ -26,6 +26,33 @@ static class Game
 		return output.Result;
 	}
 
+	// A start kept running, for commands that depend on what it printed just before.
+	public sealed class Session : IDisposable
+	{
+		readonly Process process = Process.Start(new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "example.dll"))
+		{
+			RedirectStandardInput = true, RedirectStandardOutput = true, WorkingDirectory = Directory.CreateTempSubdirectory("heli").FullName,
+		});
+
+		// Plays the commands, then `find Main Camera`, and hands back what they printed, that line last.
+		public string Send(string commands)
+		{
+			process.StandardInput.Write(commands.Replace("; ", "\n") + "\nfind Main Camera\n");
+			process.StandardInput.Flush();
+			var output = "";
+			for (string line = ""; !line.StartsWith("Main Camera");)
+				output += (line = process.StandardOutput.ReadLine()) + "\n";
+			return output;
+		}
+
+		public void Dispose()
+		{
+			process.StandardInput.Close();
+			process.WaitForExit();
+			process.Dispose();
+		}
+	}
+
 	public static string[] Lines(string output, string start)
 	{
 		return output.Split('\n').Select(l => l.Trim()).Where(l => l.StartsWith(start)).ToArray();

@@ -297,6 +297,7 @@ public class PlayerRotation : MonoBehaviour
 				rlCharacterPos.y = transform.position.y + 0.05f;
 				character.transform.position = rlCharacterPos;
 				rlGunBurst--;
+				counterRL--;
 			}
 			
 			if (rlGunBurst <= 0) {
