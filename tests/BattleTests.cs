@@ -121,6 +121,10 @@ public class BattleTests
 		for (int i = 0; i < 5; i++)
 			Assert.Equal(new[] { 110 * MathF.Sin((-40 + 20 * i) * MathF.PI / 180), 25, 110 * MathF.Cos((-40 + 20 * i) * MathF.PI / 180) }, again[i].Take(3), (a, b) => MathF.Abs(a - b) < 0.01f);
 		Assert.Equal(5, Game.Lines(output, "Apache(Clone) active").Length);
+		// Wave 5's helicopters come back at full power, so ten gun hits down one again.
+		for (int shot = 0; shot < 10; shot++)
+			output = game.Send(Game.Aim(Game.Lines(output, "Main Camera")[0], Game.Numbers(Game.Lines(output, "Apache(Clone) active")[0])) + "; hold 738 380 0.1; find Apache(Clone)");
+		Assert.Equal(4, Game.Lines(output, "Apache(Clone) active").Length);
 	}
 
 	[Fact]
