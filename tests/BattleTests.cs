@@ -104,12 +104,14 @@ public class BattleTests
 	{
 		// The two rockets first put the two mini tanks out of the fight; the gun, aimed anew before each shot, downs the helicopters.
 		using var game = new Game.Session();
+		// Aims at the first active helicopter that the last reply showed, holds fire one shot long, and shows the helicopters again.
+		string Shoot(string seen) => game.Send(Game.Aim(Game.Lines(seen, "Main Camera")[0], Game.Numbers(Game.Lines(seen, "Apache(Clone) active")[0])) + "; hold 738 380 0.1; find Apache(Clone)");
 		var seen = game.Send(Game.Battle + "; " + Game.Rockets + "; drag 300 240 360 5; " + Game.Fire + "; wait 1.1; drag 300 240 180 0; " + Game.Fire + "; wait 1.1; " + Game.Gun + "; find Apache(Clone)");
 		for (int wave = 1; wave <= 5; wave++)
 		{
 			Assert.Equal(wave, Game.Lines(seen, "Apache(Clone) active").Length);
 			for (int shot = 0; shot < 30 * wave && Game.Lines(seen, "Apache(Clone) active").Length > 0; shot++)
-				seen = game.Send(Game.Aim(Game.Lines(seen, "Main Camera")[0], Game.Numbers(Game.Lines(seen, "Apache(Clone) active")[0])) + "; hold 738 380 0.1; find Apache(Clone)");
+				seen = Shoot(seen);
 			var box = game.Send("wait 1; screen");
 			Assert.Contains("label Wave " + (wave + 1), box);
 			Assert.Contains("label Tap to Continue", box);
@@ -123,7 +125,7 @@ public class BattleTests
 		Assert.Equal(5, Game.Lines(output, "Apache(Clone) active").Length);
 		// Wave 5's helicopters come back at full power, so ten gun hits down one again.
 		for (int shot = 0; shot < 10; shot++)
-			output = game.Send(Game.Aim(Game.Lines(output, "Main Camera")[0], Game.Numbers(Game.Lines(output, "Apache(Clone) active")[0])) + "; hold 738 380 0.1; find Apache(Clone)");
+			output = Shoot(output);
 		Assert.Equal(4, Game.Lines(output, "Apache(Clone) active").Length);
 	}
 

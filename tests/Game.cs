@@ -5,14 +5,17 @@ using System.Globalization;
 // hands back what it printed.
 static class Game
 {
+	static Process Start(string folder)
+	{
+		return Process.Start(new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "example.dll"))
+		{
+			RedirectStandardInput = true, RedirectStandardOutput = true, WorkingDirectory = folder ?? Directory.CreateTempSubdirectory("heli").FullName,
+		});
+	}
+
 	public static string Run(string commands, string folder = null)
 	{
-		folder ??= Directory.CreateTempSubdirectory("heli").FullName;
-		var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "example.dll"))
-		{
-			RedirectStandardInput = true, RedirectStandardOutput = true, WorkingDirectory = folder,
-		};
-		using var process = Process.Start(start);
+		using var process = Start(folder);
 		var output = process.StandardOutput.ReadToEndAsync();
 		try
 		{
@@ -29,10 +32,7 @@ static class Game
 	// A start kept running, for commands that depend on what it printed just before.
 	public sealed class Session : IDisposable
 	{
-		readonly Process process = Process.Start(new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "example.dll"))
-		{
-			RedirectStandardInput = true, RedirectStandardOutput = true, WorkingDirectory = Directory.CreateTempSubdirectory("heli").FullName,
-		});
+		readonly Process process = Start(null);
 
 		// Plays the commands, then `find Main Camera`, and hands back what they printed, that line last.
 		public string Send(string commands)

@@ -127,9 +127,10 @@ Reset();
 if(isWayPointClear5==true)
 {
 for(i=0;i<=(wayPoint5.Length-1);i++)
+{
 wayPoint5[i].transform.position=heliStartPosition[i].transform.position;
-for(i=0;i<=(wayPoint5.Length-1);i++)
 SPlayerRotation.gunheliPower[i+10]=10;
+}
 isWayPointClear5=false;
 }
 LeadBoltAds.loadModule();
