@@ -29,8 +29,8 @@ public class MiniTankAI: MonoBehaviour  {
 		if(GameObject.Find("PlayerSpawn")==null)
 			return;
 
-		var relativePos=GameObject.Find("PlayerSpawn").transform.position;
-		 var rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation (transform.position - relativePos), 2 * Time.deltaTime).eulerAngles;
+		var playerPos=GameObject.Find("PlayerSpawn").transform.position;
+		 var rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation (transform.position - playerPos), 2 * Time.deltaTime).eulerAngles;
 	        rotation.x = 270;
 	        rotation.z = 0;
 	        transform.rotation = Quaternion.Euler (rotation);

@@ -69,10 +69,10 @@ void  Start (){
         var touchZero =Input.GetTouch(0);
         var touchOne =Input.GetTouch(1);
 
-        var prevTouchDeltaMag= (touchZero.position - touchOne.position);
-        var touchDeltaMag =(touchZero.position - touchZero.deltaPosition) -(touchOne.position -touchOne.deltaPosition);
+        var touchDelta= (touchZero.position - touchOne.position);
+        var prevTouchDelta =(touchZero.position - touchZero.deltaPosition) -(touchOne.position -touchOne.deltaPosition);
 
-        distanceCurrent -= (prevTouchDeltaMag.magnitude - touchDeltaMag.magnitude)/2;
+        distanceCurrent -= (touchDelta.magnitude - prevTouchDelta.magnitude)/2;
 		
         }
 		

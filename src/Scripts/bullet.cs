@@ -16,14 +16,14 @@ public class bullet : MonoBehaviour {
 		{
 			collision.gameObject.SetActive(false);
 			bt.gameObject.SetActive(false);
-		    GameObject a1=(GameObject) Instantiate (prefebExplosion, transform.position, transform.rotation);
-			Destroy(a1,3);
+		    GameObject explosion=(GameObject) Instantiate (prefebExplosion, transform.position, transform.rotation);
+			Destroy(explosion,3);
 		}
 		else{
 				collision.gameObject.SetActive(false);
 				bt.gameObject.SetActive(false);
-				GameObject a=(GameObject) Instantiate (prefebExplosion, transform.position, transform.rotation);
-				Destroy(a,3);
+				GameObject explosion=(GameObject) Instantiate (prefebExplosion, transform.position, transform.rotation);
+				Destroy(explosion,3);
 			}
 	}
 	

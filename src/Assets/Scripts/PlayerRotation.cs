@@ -13,12 +13,12 @@ public class PlayerRotation : MonoBehaviour
 	public GameObject prefebRLPartical;
 	public GameObject gunFireFlamePos, gunFireFlamePos2;
 	public GameObject gunFireFlame;
-	private GameObject prefebRL;
+	private GameObject firedRocket;
 	public GameObject prefabExplosion;
 	public GameObject enemyFirePos;
 	public GameObject gunBullet;
-	private GameObject prefebgunBullet;
-	private GameObject prefebgunBullet2, explosion;
+	private GameObject firedBullet;
+	private GameObject firedBullet2, explosion;
 	public GameObject wayPoint;
 	private Vector2 touchDeltaPosition;
 	object y, x;
@@ -178,11 +178,10 @@ public class PlayerRotation : MonoBehaviour
 					istexFire = false;
 					//fire for gun
 					if (SelWeapon == WEAPON_GUN && !(Time.time <= timeReload) && !SPlayerProperties.AKGun.animation.isPlaying) {
-						GameObject gunFame, gunFame1;
-						gunFame = (GameObject)Instantiate (gunFireFlame, gunFireFlamePos.transform.position, gunFireFlamePos.transform.rotation);
-						gunFame1 = (GameObject)Instantiate (gunFireFlame, gunFireFlamePos2.transform.position, gunFireFlamePos.transform.rotation);					
-						Destroy (gunFame, 0.1f); 
-						Destroy (gunFame1, 0.1f);
+						GameObject gunFlame = (GameObject)Instantiate (gunFireFlame, gunFireFlamePos.transform.position, gunFireFlamePos.transform.rotation);
+						GameObject gunFlame1 = (GameObject)Instantiate (gunFireFlame, gunFireFlamePos2.transform.position, gunFireFlamePos.transform.rotation);					
+						Destroy (gunFlame, 0.1f); 
+						Destroy (gunFlame1, 0.1f);
 						StartCoroutine (CameraJerk ());
 					}
 				
@@ -221,14 +220,14 @@ public class PlayerRotation : MonoBehaviour
 		}
 		
 		//Health Bar
-		float fontScroll;
+		float healthBarWidth;
 		if (SPlayerProperties.playerHealth == 1000)
-			fontScroll = btnHealthWidth / 1.2f;
+			healthBarWidth = btnHealthWidth / 1.2f;
 		else {	
 			currentHealth = SPlayerProperties.playerHealth;
-			fontScroll = currentHealth / 1000 * btnHealthWidth / 1.23f;
+			healthBarWidth = currentHealth / 1000 * btnHealthWidth / 1.23f;
 		}
-		GUI.DrawTexture (new Rect (SW * 0.038f, btnHealthY + (btnHealthY * 1.8f), fontScroll, btnHealthHeight - (btnHealthHeight * 1.6f)), clockFG);
+		GUI.DrawTexture (new Rect (SW * 0.038f, btnHealthY + (btnHealthY * 1.8f), healthBarWidth, btnHealthHeight - (btnHealthHeight * 1.6f)), clockFG);
 		GUI.DrawTexture (new Rect (btnHealthX, btnHealthY, btnHealthWidth, btnHealthHeight), clockBG);
 		
 		//is Pause enabled		
@@ -263,13 +262,13 @@ public class PlayerRotation : MonoBehaviour
 	public virtual IEnumerator CameraJerk ()
 	{	
 		if (SelWeapon == WEAPON_GUN) {
-			prefebgunBullet = (GameObject)Instantiate (gunBullet, gunFireFlamePos.transform.position, Quaternion.identity);
-			prefebgunBullet2 = (GameObject)Instantiate (gunBullet, gunFireFlamePos2.transform.position, Quaternion.identity);
-			prefebgunBullet.rigidbody.AddForce (transform.TransformDirection (new Vector3 (0, 0, 20000)));
-			prefebgunBullet2.rigidbody.AddForce (transform.TransformDirection (new Vector3 (0, 0, 20000)));
+			firedBullet = (GameObject)Instantiate (gunBullet, gunFireFlamePos.transform.position, Quaternion.identity);
+			firedBullet2 = (GameObject)Instantiate (gunBullet, gunFireFlamePos2.transform.position, Quaternion.identity);
+			firedBullet.rigidbody.AddForce (transform.TransformDirection (new Vector3 (0, 0, 20000)));
+			firedBullet2.rigidbody.AddForce (transform.TransformDirection (new Vector3 (0, 0, 20000)));
 			
-			Destroy (prefebgunBullet, 1);
-			Destroy (prefebgunBullet2, 1);
+			Destroy (firedBullet, 1);
+			Destroy (firedBullet2, 1);
 			SPlayerProperties.AKGun.animation.Play ("Fire");
 			
 			if (PlayerPrefs.GetString ("SoundOn") == "True") {
@@ -285,9 +284,9 @@ public class PlayerRotation : MonoBehaviour
 		//rl
 		if (SelWeapon == WEAPON_RL) {
 			prefebRLPartical.gameObject.SetActive (true);
-			prefebRL = (GameObject)Instantiate (rlRocket, rlRocket.transform.position, rlRocket.transform.rotation);
-			prefebRL.rigidbody.AddForce (transform.TransformDirection (new Vector3 (0, 0, 5000)));	
-			Destroy (prefebRL, 4);
+			firedRocket = (GameObject)Instantiate (rlRocket, rlRocket.transform.position, rlRocket.transform.rotation);
+			firedRocket.rigidbody.AddForce (transform.TransformDirection (new Vector3 (0, 0, 5000)));	
+			Destroy (firedRocket, 4);
 			
 			if (rlGunBurst > 0) {
 				StartCoroutine (checkHit ());	
@@ -385,7 +384,7 @@ public class PlayerRotation : MonoBehaviour
 					yield return new WaitForSeconds (0.5f);
 					explosion = (GameObject)Instantiate (prefabExplosion, hit.point, transform.rotation);
 					Destroy (explosion, 2);
-					Destroy (prefebRL, 1);
+					Destroy (firedRocket, 1);
 					hit.collider.gameObject.SetActive (false);
 					heliPower = 10;
 					if (PlayerPrefs.GetString ("SoundOn") == "True")
@@ -394,19 +393,19 @@ public class PlayerRotation : MonoBehaviour
 					yield return new WaitForSeconds (1);
 					explosion = (GameObject)Instantiate (prefabExplosion, hit.point + new Vector3 (0, 0, 10), transform.rotation);
 					Destroy (explosion, 2);
-					Destroy (prefebRL, 1);
+					Destroy (firedRocket, 1);
 				
 				} else if (hit.collider.tag == "Tower" || hit.collider.tag == "Terrain") {
 					yield return new WaitForSeconds (0.5f);
 					explosion = (GameObject)Instantiate (prefabExplosion, hit.point, transform.rotation);
 					Destroy (explosion, 2);
-					Destroy (prefebRL, 1);
+					Destroy (firedRocket, 1);
 				} else if (hit.collider.tag == "enemy3") {
 					enemy = hit.collider.gameObject;
 					yield return new WaitForSeconds (0.5f);
 					explosion = (GameObject)Instantiate (prefabExplosion, hit.point, transform.rotation);
 					Destroy (explosion, 2);
-					Destroy (prefebRL, 1);
+					Destroy (firedRocket, 1);
 					Destroy (enemy, 0);
 				}
 			}
