@@ -15,7 +15,6 @@ public class RotatetowardsTarget:MonoBehaviour {
 	}
 
 	public static void rotateTowardPoint(GameObject target,GameObject objectPos){
-		 target = target;
        
 
         var targetDir = target.transform.position -objectPos.transform.position;

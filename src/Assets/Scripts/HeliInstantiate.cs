@@ -333,70 +333,55 @@ SPlayerRotation.isPause=true;
 
 
  public  void  RotateTowardsPlayer (){
-Vector3 delta1;
-float maxRadiansDelta1;
-Vector3 vectorLerp1;
 if(!isWayPointClear1)
 {
-delta1=Player.gameObject.transform.position- wayPoint1[0].transform.position;
-maxRadiansDelta1=2*Time.deltaTime;
-vectorLerp1=Vector3.RotateTowards(wayPoint1[0].transform.forward,delta1, maxRadiansDelta1,0);
-wayPoint1[0].transform.rotation=Quaternion.LookRotation(vectorLerp1);
+Vector3 delta=Player.gameObject.transform.position- wayPoint1[0].transform.position;
+float maxRadiansDelta=2*Time.deltaTime;
+Vector3 newDirection=Vector3.RotateTowards(wayPoint1[0].transform.forward,delta, maxRadiansDelta,0);
+wayPoint1[0].transform.rotation=Quaternion.LookRotation(newDirection);
 Shoot();
 }
-Vector3 delta2;
-float maxRadiansDelta2;
-Vector3 vectorLerp2;
 if(isWayPointClear1 && !isWayPointClear2)
 {
 for(i=0; i<wayPoint2.Length;i++)
 {
-delta2=Player.gameObject.transform.position- wayPoint2[i].transform.position;
-maxRadiansDelta2=2*Time.deltaTime;
-vectorLerp2=Vector3.RotateTowards(wayPoint2[i].transform.forward,delta2, maxRadiansDelta2,0);
-wayPoint2[i].transform.rotation=Quaternion.LookRotation(vectorLerp2);
+Vector3 delta=Player.gameObject.transform.position- wayPoint2[i].transform.position;
+float maxRadiansDelta=2*Time.deltaTime;
+Vector3 newDirection=Vector3.RotateTowards(wayPoint2[i].transform.forward,delta, maxRadiansDelta,0);
+wayPoint2[i].transform.rotation=Quaternion.LookRotation(newDirection);
 Shoot();
 }
 }
-Vector3 delta3;
-float maxRadiansDelta3;
-Vector3 vectorLerp3;
 if(isWayPointClear1 && isWayPointClear2 && !isWayPointClear3)
 {
 for(i=0; i<wayPoint3.Length;i++)
 {
-delta3=Player.gameObject.transform.position- wayPoint3[i].transform.position;
-maxRadiansDelta3=2*Time.deltaTime;
-vectorLerp3=Vector3.RotateTowards(wayPoint3[i].transform.forward,delta3, maxRadiansDelta3,0);
-wayPoint3[i].transform.rotation=Quaternion.LookRotation(vectorLerp3);
+Vector3 delta=Player.gameObject.transform.position- wayPoint3[i].transform.position;
+float maxRadiansDelta=2*Time.deltaTime;
+Vector3 newDirection=Vector3.RotateTowards(wayPoint3[i].transform.forward,delta, maxRadiansDelta,0);
+wayPoint3[i].transform.rotation=Quaternion.LookRotation(newDirection);
 Shoot();
 }
 }
-Vector3 delta4;
-float maxRadiansDelta4;
-Vector3 vectorLerp4;
 if(isWayPointClear1 && isWayPointClear2 && isWayPointClear3 && !isWayPointClear4)
 {
 for(i=0;i<wayPoint4.Length;i++)
 {
-delta4=Player.gameObject.transform.position- wayPoint4[i].transform.position;
-maxRadiansDelta4=2*Time.deltaTime;
-vectorLerp4=Vector3.RotateTowards(wayPoint4[i].transform.forward,delta4, maxRadiansDelta4,0);
-wayPoint4[i].transform.rotation=Quaternion.LookRotation(vectorLerp4);
+Vector3 delta=Player.gameObject.transform.position- wayPoint4[i].transform.position;
+float maxRadiansDelta=2*Time.deltaTime;
+Vector3 newDirection=Vector3.RotateTowards(wayPoint4[i].transform.forward,delta, maxRadiansDelta,0);
+wayPoint4[i].transform.rotation=Quaternion.LookRotation(newDirection);
 Shoot();
 }
 }
-Vector3 delta5;
-float maxRadiansDelta5;
-Vector3 vectorLerp5;
 if(isWayPointClear1 && isWayPointClear2 && isWayPointClear3 && isWayPointClear4 && !isWayPointClear5)
 {
 for(i=0; i<wayPoint5.Length;i++)
 {
-delta5=Player.gameObject.transform.position- wayPoint5[i].transform.position;
-maxRadiansDelta5=2*Time.deltaTime;
-vectorLerp5=Vector3.RotateTowards(wayPoint5[i].transform.forward,delta5, maxRadiansDelta5,0);
-wayPoint5[i].transform.rotation=Quaternion.LookRotation(vectorLerp5);
+Vector3 delta=Player.gameObject.transform.position- wayPoint5[i].transform.position;
+float maxRadiansDelta=2*Time.deltaTime;
+Vector3 newDirection=Vector3.RotateTowards(wayPoint5[i].transform.forward,delta, maxRadiansDelta,0);
+wayPoint5[i].transform.rotation=Quaternion.LookRotation(newDirection);
 Shoot();
 }
 }
