@@ -139,10 +139,10 @@ public class menu: MonoBehaviour  {
 		else{
 			GUI.DrawTexture(new Rect(SW*0.2f,SH*0.2f,SW*0.6f,SH*0.6f),texQuitBG);
 			
-			if(GUI.Button(new Rect(SW*0.26f,SH*0.30f+SH*0.30f, SW*0.13f,SH*0.13f), "",texQuit as GUIStyle))
+			if(GUI.Button(new Rect(SW*0.26f,SH*0.30f+SH*0.30f, SW*0.13f,SH*0.13f), "",texQuit))
 				Application.Quit();
 			
-			if(GUI.Button(new Rect(SW*0.26f+SW*0.34f,SH*0.30f+SH*0.30f, SW*0.13f,SH*0.13f), "",texNo as GUIStyle))
+			if(GUI.Button(new Rect(SW*0.26f+SW*0.34f,SH*0.30f+SH*0.30f, SW*0.13f,SH*0.13f), "",texNo))
 				isQuit=false;
 			
 			
