@@ -32,7 +32,7 @@ public class ActorTests
 	[Fact]
 	public void APausedGameStopsTheTanks()
 	{
-		var output = Game.Run(Game.Battle + "; wait 1; tap 768 35; find Player; wait 3; find TankBullet(Clone)");
+		var output = Game.Run(Game.Battle + "; wait 1; " + Game.Pause + "; find Player; wait 3; find TankBullet(Clone)");
 		Assert.Contains("sound tankFire", output);
 		Assert.DoesNotContain("sound tankFire", output.Substring(output.IndexOf("Player active")));
 		Assert.Empty(Game.Lines(output, "TankBullet(Clone)"));

@@ -3,8 +3,6 @@ using Xunit;
 // Level 1, played from the start: the mission button, then commands.
 public class BattleTests
 {
-	const string Pause = "tap 768 35";
-
 	static string[] States(string output, string name)
 	{
 		return Game.Lines(output, name + " ").Select(l => l.Substring(name.Length + 1).Split(' ')[0]).ToArray();
@@ -133,7 +131,7 @@ public class BattleTests
 	public void HelicoptersSpinTheirFansAndFlashAndSoundTheirGunsOnlyWhileTheyFire()
 	{
 		// Paused, the helicopters hold still while their fans go on turning.
-		var output = Game.Run(Game.Battle + "; wait 3; find muzzleFlash; find HeliGunSound; " + Pause + "; find backFan; wait 0.1; find backFan; tap 408 228; wait 1.3; find muzzleFlash; find HeliGunSound");
+		var output = Game.Run(Game.Battle + "; wait 3; find muzzleFlash; find HeliGunSound; " + Game.Pause + "; find backFan; wait 0.1; find backFan; tap 408 228; wait 1.3; find muzzleFlash; find HeliGunSound");
 		var flash = States(output, "muzzleFlash");
 		var sound = States(output, "HeliGunSound");
 		Assert.DoesNotContain("active", flash.Take(17).Concat(sound.Take(17)));
@@ -145,7 +143,7 @@ public class BattleTests
 	[Fact]
 	public void PauseStopsTheGameUntilResumedAndOffersRestartAndMenu()
 	{
-		var output = Game.Run(Game.Battle + "; wait 3; " + Pause + "; screen; find Apache(Clone); wait 1; find Apache(Clone); tap 408 228; wait 0.5; find Apache(Clone); key escape; screen; tap 292 310");
+		var output = Game.Run(Game.Battle + "; wait 3; " + Game.Pause + "; screen; find Apache(Clone); wait 1; find Apache(Clone); tap 408 228; wait 0.5; find Apache(Clone); key escape; screen; tap 292 310");
 		foreach (var item in new[] { "texture game-paused-bg", "button texResume", "button texRestart", "button texMenu" })
 			Assert.Contains(item, output);
 		var heli = Game.Lines(output, "Apache(Clone) active");
@@ -153,7 +151,7 @@ public class BattleTests
 		Assert.NotEqual(heli[1], heli[2]);
 		Assert.Equal(2, Game.Lines(output, "texture game-paused-bg").Length);
 		Assert.Equal(2, Game.Lines(output, "level 1").Length);
-		Assert.Equal(2, Game.Lines(Game.Run(Game.Battle + "; " + Pause + "; tap 508 310"), "level 0").Length);
+		Assert.Equal(2, Game.Lines(Game.Run(Game.Battle + "; " + Game.Pause + "; tap 508 310"), "level 0").Length);
 	}
 
 	[Fact]

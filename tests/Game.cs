@@ -58,7 +58,7 @@ static class Game
 		return output.Split('\n').Select(l => l.Trim()).Where(l => l.StartsWith(start)).ToArray();
 	}
 
-	public const string Battle = "tap 624 366; wait 0.1", Fire = "tap 738 380", Rockets = "tap 60 83", Gun = "tap 60 139";
+	public const string Battle = "tap 624 366; wait 0.1", Fire = "tap 738 380", Rockets = "tap 60 83", Gun = "tap 60 139", Pause = "tap 768 35";
 
 	// The drag that turns the battle's camera (at 0,2,0), as `find Main Camera` gave it, to look at a point.
 	public static string Aim(string cameraLine, float[] point)
