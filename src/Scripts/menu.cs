@@ -23,7 +23,7 @@ public class menu: MonoBehaviour  {
 	}
 	
 	
-  public	virtual void StartApptInitialize(){
+  public	virtual void StartAppInitialize(){
 	StartAppWrapper.loadAd ();
 }
 
@@ -53,7 +53,7 @@ public class menu: MonoBehaviour  {
 			PlayerPrefs.Save();
 		}
 		LoadMyResources();
-		StartApptInitialize();
+		StartAppInitialize();
 		ShowStartApp();
 		
 	}
