@@ -11,7 +11,12 @@ public class BattleTests
 	// The drag that aims at the first active wave helicopter after the given commands.
 	static string AimAtHeli(string commands)
 	{
-		var output = Game.Run(commands + "; find Main Camera; find Apache(Clone)");
+		return AimAtHeliSeen(Game.Run(commands + "; find Main Camera; find Apache(Clone)"));
+	}
+
+	// The drag that aims at the first active wave helicopter in an output of `find Main Camera` and `find Apache(Clone)`.
+	static string AimAtHeliSeen(string output)
+	{
 		return Game.Aim(Game.Lines(output, "Main Camera")[0], Game.Numbers(Game.Lines(output, "Apache(Clone) active")[0]));
 	}
 
@@ -103,7 +108,7 @@ public class BattleTests
 		// The two rockets first put the two mini tanks out of the fight; the gun, aimed anew before each shot, downs the helicopters.
 		using var game = new Game.Session();
 		// Aims at the first active helicopter that the last reply showed, holds fire one shot long, and shows the helicopters again.
-		string Shoot(string seen) => game.Send(Game.Aim(Game.Lines(seen, "Main Camera")[0], Game.Numbers(Game.Lines(seen, "Apache(Clone) active")[0])) + "; hold 738 380 0.1; find Apache(Clone)");
+		string Shoot(string seen) => game.Send(AimAtHeliSeen(seen) + "; hold 738 380 0.1; find Apache(Clone)");
 		var seen = game.Send(Game.Battle + "; " + Game.Rockets + "; drag 300 240 360 5; " + Game.Fire + "; wait 1.1; drag 300 240 180 0; " + Game.Fire + "; wait 1.1; " + Game.Gun + "; find Apache(Clone)");
 		for (int wave = 1; wave <= 5; wave++)
 		{
