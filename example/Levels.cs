@@ -81,7 +81,7 @@ static class Levels
 		rotation.SPlayerProperties = properties;
 		rotation.cameraPos = camera;
 
-		var hands = Make("Weapons", new Vector3(0, -0.3f, 0.5f), camera);
+		var hands = Make("Weapons", new Vector3(0, 0, 0.5f), camera);
 		rotation.character = hands.AddComponent<CharacterController>();
 		properties.GunMachine = Make("GunMachine", Vector3.zero, hands);
 		properties.AKGun = Make("AKGun", Vector3.zero, properties.GunMachine);

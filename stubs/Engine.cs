@@ -30,6 +30,7 @@ namespace UnityEngine
 		{
 			public MonoBehaviour owner;
 			public IEnumerator body;
+			public string method;
 			public float wake;
 			public long frame;
 		}
@@ -161,6 +162,11 @@ namespace UnityEngine
 			r.wake = r.body.Current is WaitForSeconds wait ? Time.time + wait.seconds : 0;
 			r.frame = frame;
 			routines.Add(r);
+		}
+
+		internal static void Stop(MonoBehaviour owner, string method)
+		{
+			routines.RemoveAll(r => r.owner == owner && r.method == method);
 		}
 
 		static void Kill(GameObject go)

@@ -190,7 +190,13 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(string methodName)
 		{
-			return StartCoroutine((IEnumerator)Engine.Call(this, methodName));
+			Engine.Resume(new Engine.Routine { owner = this, body = (IEnumerator)Engine.Call(this, methodName), method = methodName });
+			return new Coroutine();
+		}
+
+		public void StopCoroutine(string methodName)
+		{
+			Engine.Stop(this, methodName);
 		}
 
 		public void Invoke(string methodName, float time)

@@ -41,11 +41,13 @@ public class BattleTests
 	[Fact]
 	public void HeldFireButtonFiresAtTheFireClipsRateAndHitsNothingInTheOpen()
 	{
-		var output = Game.Run(Game.Battle + "; hold 738 380 1.9; find Flame(Clone); find GunBullet(Clone); find Metal(Clone); find Wood(Clone); find Dust(Clone)");
+		var output = Game.Run(Game.Battle + "; hold 738 380 1.9; find Flame(Clone); find GunBullet(Clone); find Metal(Clone); find Wood(Clone); find Dust(Clone); wait 0.2; find Weapons");
 		Assert.Equal(15, Game.Lines(output, "sound FireSound").Length);
 		Assert.Equal(2, Game.Lines(output, "Flame(Clone) active").Length);
 		Assert.Equal(16, Game.Lines(output, "GunBullet(Clone) active").Length);
 		Assert.Empty(Game.Lines(output, "Metal").Concat(Game.Lines(output, "Wood")).Concat(Game.Lines(output, "Dust")));
+		// Each shot lifts the weapons; once the clip ends they are back at the camera's height.
+		Assert.Equal(2, Game.Numbers(Game.Lines(output, "Weapons")[0])[1]);
 	}
 
 	[Fact]
@@ -82,12 +84,14 @@ public class BattleTests
 	public void RocketLauncherDownsAHelicopterWithOneRocketAndReloads()
 	{
 		var start = Game.Battle + "; wait 4.2";
+		// A gun shot at the ground while the rocket is on its way leaves the ground in place.
 		var output = Game.Run(start + "; " + AimAtHeli(start) + "; " + Game.Rockets + "; find GunMachine; find RL; " + Game.Fire + "; " + Game.Fire
-			+ "; find rlRocket; wait 0.6; find Apache(Clone); wait 0.5; find rlRocket; " + Game.Gun + "; find GunMachine; find RL");
+			+ "; find rlRocket; " + Game.Gun + "; drag 300 240 0 60; " + Game.Fire + "; wait 0.6; find Apache(Clone); find Ground; wait 0.5; find rlRocket; " + Game.Gun + "; find GunMachine; find RL");
 		Assert.Equal(new[] { "inactive", "active" }, States(output, "GunMachine"));
 		Assert.Equal(new[] { "active", "inactive" }, States(output, "RL"));
 		Assert.Single(Game.Lines(output, "sound RLFireSound"));
 		Assert.Equal("inactive", States(output, "Apache(Clone)")[0]);
+		Assert.Equal(new[] { "active" }, States(output, "Ground"));
 		Assert.Single(Game.Lines(output, "sound Bomb"));
 		Assert.Equal(new[] { "inactive", "active" }, States(output, "rlRocket"));
 	}
@@ -133,14 +137,27 @@ public class BattleTests
 	}
 
 	[Fact]
+	public void AHelicopterStopsLongerAtEachLaterSpawnPoint()
+	{
+		// The first stop lasts until its stop time, 2 to 3 s; each later one waits 3 s more before that.
+		var places = Game.Lines(Game.Run(Game.Battle + string.Concat(Enumerable.Repeat("; wait 0.5; find Apache(Clone)", 36))), "Apache(Clone) active").Select(l => string.Join(' ', Game.Numbers(l).Take(3))).ToArray();
+		int longest = 0;
+		for (int i = 1, still = 0; i < places.Length; i++)
+			longest = Math.Max(longest, still = places[i] == places[i - 1] ? still + 1 : 0);
+		Assert.InRange(longest * 0.5, 4.5, 6);
+	}
+
+	[Fact]
 	public void HelicoptersSpinTheirFansAndFlashAndSoundTheirGunsOnlyWhileTheyFire()
 	{
-		// Paused, the helicopters hold still while their fans go on turning.
-		var output = Game.Run(Game.Battle + "; wait 3; find muzzleFlash; find HeliGunSound; " + Game.Pause + "; find backFan; wait 0.1; find backFan; tap 408 228; wait 1.3; find muzzleFlash; find HeliGunSound");
+		// Paused, the helicopters hold still and their guns fall silent while their fans go on turning.
+		var output = Game.Run(Game.Battle + "; wait 3; find muzzleFlash; find HeliGunSound; " + Game.Pause + "; find backFan; wait 0.1; find backFan; tap 408 228; wait 1.3; find muzzleFlash; find HeliGunSound"
+			+ "; wait 1; find muzzleFlash; " + Game.Pause + "; wait 0.1; find HeliGunSound");
 		var flash = States(output, "muzzleFlash");
 		var sound = States(output, "HeliGunSound");
 		Assert.DoesNotContain("active", flash.Take(17).Concat(sound.Take(17)));
 		Assert.Equal(new[] { "active", "active" }, new[] { flash[18], sound[18] });
+		Assert.Equal(new[] { "active", "inactive" }, new[] { flash[35], sound[35] });
 		var fans = Game.Lines(output, "backFan");
 		Assert.NotEqual(fans[1], fans[18]);
 	}
@@ -174,8 +191,9 @@ public class BattleTests
 	[Fact]
 	public void WithSoundOffTheBattleIsSilent()
 	{
-		var start = "tap 248 372; " + Game.Battle + "; wait 4.2";
+		var start = "tap 248 372; " + Game.Battle + "; drag 300 240 60 0; " + Game.Fire + "; find Metal(Clone); wait 4.2";
 		var output = Game.Run(start + "; hold 738 380 1; " + AimAtHeli(start + "; hold 738 380 1") + "; " + Game.Rockets + "; " + Game.Fire + "; wait 1; find HeliGunSound; find Apache(Clone)");
+		Assert.Equal(new[] { "active" }, States(output, "Metal(Clone)"));
 		Assert.DoesNotContain("sound ", output);
 		Assert.DoesNotContain("active", States(output, "HeliGunSound"));
 		Assert.Equal("inactive", States(output, "Apache(Clone)")[0]);

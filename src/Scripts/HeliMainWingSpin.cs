@@ -22,8 +22,9 @@ public class HeliMainWingSpin: MonoBehaviour  {
 		topfan.transform.Rotate (0,0,wingsSpeed * Time.deltaTime);
 		if(HeliInstantiate.isRotateTowardsPlayer)
 		{
+			StopCoroutine("blink");
 			StartCoroutine("blink");
-			if(PlayerPrefs.GetString("SoundOn")=="False")
+			if(PlayerPrefs.GetString("SoundOn")=="False" || SPlayerRotation.isPause)
 			transform.Find("Gun/HeliGunSound").gameObject.SetActive(false);
 			else
 			transform.Find("Gun/HeliGunSound").gameObject.SetActive(true);

@@ -22,6 +22,7 @@ public class HeliInstantiate : MonoBehaviour
 	private bool isHeliInstantiate;
 	private bool isHeliMove;
 	private bool isHeliStop;
+	private bool isHeliWait;
 	
 	
 	private bool isWayPointClear1;
@@ -426,8 +427,12 @@ wayPoint1[0].gameObject.transform.position=Vector3.MoveTowards(wayPoint1[0].game
 if(wayPoint1[0].gameObject.transform.position==HeliSpawn[randomNumber].transform.position && isHeliStop)
 {
 isRotateTowardsPlayer=true;
+if(isHeliWait)
+yield break;
+isHeliWait=true;
 yield return new WaitForSeconds(3);
 isHeliStop=false;
+isHeliWait=false;
 }
 
 }
@@ -482,8 +487,12 @@ wayPoint2[1].gameObject.transform.position=Vector3.MoveTowards(wayPoint2[1].game
 if(wayPoint2[0].gameObject.transform.position==HeliSpawn[randomNumber].transform.position && wayPoint2[1].gameObject.transform.position==HeliSpawn[randomNumber+1].transform.position && isHeliStop)
 {
 isRotateTowardsPlayer=true;
+if(isHeliWait)
+yield break;
+isHeliWait=true;
 yield return new WaitForSeconds(5);
 isHeliStop=false;
+isHeliWait=false;
 }
 }
 
@@ -543,8 +552,12 @@ wayPoint3[2].gameObject.transform.position=Vector3.MoveTowards(wayPoint3[2].game
 if(wayPoint3[0].gameObject.transform.position==HeliSpawn[randomNumber].transform.position && wayPoint3[1].gameObject.transform.position==HeliSpawn[randomNumber+1].transform.position && wayPoint3[2].gameObject.transform.position==HeliSpawn[randomNumber+2].transform.position && isHeliStop)
 {
 isRotateTowardsPlayer=true;
+if(isHeliWait)
+yield break;
+isHeliWait=true;
 yield return new WaitForSeconds(5);
 isHeliStop=false;
+isHeliWait=false;
 }
 }
 
@@ -605,8 +618,12 @@ wayPoint4[3].gameObject.transform.position=Vector3.MoveTowards(wayPoint4[3].game
 if(wayPoint4[0].gameObject.transform.position==HeliSpawn[randomNumber].transform.position && wayPoint4[1].gameObject.transform.position==HeliSpawn[randomNumber+1].transform.position && wayPoint4[2].gameObject.transform.position==HeliSpawn[randomNumber+2].transform.position && wayPoint4[3].gameObject.transform.position==HeliSpawn[randomNumber+3].transform.position &&  isHeliStop)
 {
 isRotateTowardsPlayer=true;
+if(isHeliWait)
+yield break;
+isHeliWait=true;
 yield return new WaitForSeconds(5);
 isHeliStop=false;
+isHeliWait=false;
 }
 }
 
@@ -678,8 +695,12 @@ wayPoint5[4].gameObject.transform.position=Vector3.MoveTowards(wayPoint5[4].game
 if(wayPoint5[0].gameObject.transform.position==HeliSpawn[randomNumber].transform.position && wayPoint5[1].gameObject.transform.position==HeliSpawn[randomNumber+1].transform.position && wayPoint5[2].gameObject.transform.position==HeliSpawn[randomNumber+2].transform.position && wayPoint5[3].gameObject.transform.position==HeliSpawn[randomNumber+3].transform.position && wayPoint5[4].gameObject.transform.position==HeliSpawn[randomNumber+4].transform.position && isHeliStop)
 {
 isRotateTowardsPlayer=true;
+if(isHeliWait)
+yield break;
+isHeliWait=true;
 yield return new WaitForSeconds(5);
 isHeliStop=false;
+isHeliWait=false;
 }
 }
 

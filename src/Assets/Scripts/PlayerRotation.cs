@@ -119,7 +119,7 @@ public class PlayerRotation : MonoBehaviour
 			return;
 		if (!SPlayerProperties.AKGun.animation.isPlaying && SelWeapon == WEAPON_GUN) {
 			Vector3 characterPos = character.transform.position;
-			characterPos.y = character.transform.position.y;
+			characterPos.y = transform.position.y;
 			character.transform.position = characterPos;
 
 		}
@@ -157,7 +157,7 @@ public class PlayerRotation : MonoBehaviour
 
 		if (!isPause) {
 			
-			if (GameObject.Find ("Apache(Clone)") && !((AudioSource)GameObject.Find ("Apache(Clone)").GetComponent (typeof(AudioSource))).enabled) {
+			if (GameObject.Find ("Apache(Clone)") && PlayerPrefs.GetString ("SoundOn") == "True" && !((AudioSource)GameObject.Find ("Apache(Clone)").GetComponent (typeof(AudioSource))).enabled) {
 				((AudioSource)GameObject.Find ("Apache(Clone)").GetComponent (typeof(AudioSource))).enabled = true;
 			}
 
@@ -328,7 +328,8 @@ public class PlayerRotation : MonoBehaviour
 			if (SelWeapon == WEAPON_GUN) {
 				if (hit.collider.tag == "Container") {
 					GameObject metalEffect = (GameObject)Instantiate (prefebMetal, hit.point, transform.rotation);
-					AudioSource.PlayClipAtPoint (metalSound, transform.position);
+					if (PlayerPrefs.GetString ("SoundOn") == "True")
+						AudioSource.PlayClipAtPoint (metalSound, transform.position);
 					Destroy (metalEffect, 0.25f);
 				} else if (hit.collider.tag == "Health") {
 					hit.collider.gameObject.SetActive (false);
@@ -380,33 +381,34 @@ public class PlayerRotation : MonoBehaviour
 			}
 			
 			if (SelWeapon == WEAPON_RL) {
+				RaycastHit rocketHit = hit;
 				if (hit.collider.tag == "Heli11" || hit.collider.tag == "Heli21" || hit.collider.tag == "Heli22" || hit.collider.tag == "Heli31" || hit.collider.tag == "Heli32" || hit.collider.tag == "Heli33" || hit.collider.tag == "Heli41" || hit.collider.tag == "Heli42" || hit.collider.tag == "Heli43" || hit.collider.tag == "Heli44" || hit.collider.tag == "Heli51" || hit.collider.tag == "Heli52" || hit.collider.tag == "Heli53" || hit.collider.tag == "Heli54" || hit.collider.tag == "Heli55") {
 					yield return new WaitForSeconds (0.5f);
-					explosion = (GameObject)Instantiate (prefabExplosion, hit.point, transform.rotation);
+					explosion = (GameObject)Instantiate (prefabExplosion, rocketHit.point, transform.rotation);
 					Destroy (explosion, 2);
 					Destroy (firedRocket, 1);
-					hit.collider.gameObject.SetActive (false);
+					rocketHit.collider.gameObject.SetActive (false);
 					heliPower = 10;
 					if (PlayerPrefs.GetString ("SoundOn") == "True")
 						AudioSource.PlayClipAtPoint (Bomb, transform.position);
 				} else if (hit.collider.tag == "Container") {
 					yield return new WaitForSeconds (1);
-					explosion = (GameObject)Instantiate (prefabExplosion, hit.point + new Vector3 (0, 0, 10), transform.rotation);
+					explosion = (GameObject)Instantiate (prefabExplosion, rocketHit.point + new Vector3 (0, 0, 10), transform.rotation);
 					Destroy (explosion, 2);
 					Destroy (firedRocket, 1);
 				
 				} else if (hit.collider.tag == "Tower" || hit.collider.tag == "Terrain") {
 					yield return new WaitForSeconds (0.5f);
-					explosion = (GameObject)Instantiate (prefabExplosion, hit.point, transform.rotation);
+					explosion = (GameObject)Instantiate (prefabExplosion, rocketHit.point, transform.rotation);
 					Destroy (explosion, 2);
 					Destroy (firedRocket, 1);
 				} else if (hit.collider.tag == "enemy3") {
 					enemy = hit.collider.gameObject;
 					yield return new WaitForSeconds (0.5f);
-					explosion = (GameObject)Instantiate (prefabExplosion, hit.point, transform.rotation);
+					explosion = (GameObject)Instantiate (prefabExplosion, rocketHit.point, transform.rotation);
 					Destroy (explosion, 2);
 					Destroy (firedRocket, 1);
-					Destroy (enemy, 0);
+					Destroy (rocketHit.collider.gameObject, 0);
 				}
 			}
 		}
